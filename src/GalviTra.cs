@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Aspose.Email.Mapi;
+using Aspose.Email.Storage.Pst;
 using BrightIdeasSoftware;
 using Guifreaks.NavigationBar;
 using vSoftware;
@@ -14,6 +15,198 @@ namespace GalviTra
 {
 	public partial class GalviTra : Form
 	{
+		private bool scanningProcess = false;
+		private bool abortProcess = false;
+		private string OSTFilePath = "";
+		private string tempPath = "";
+		private string foldername = "";
+		private string filename = "";
+		private string SelectedFolder = "";
+		private string folderClass = "";
+		private IProgressCallback callback = null;
+		private clsFolderList currentFolderInfo = null;
+		private List<clsFolderList> FolderList = null;
+		private List<sourceFileList> sourceFileListData = new List<sourceFileList>();
+		private List<clsFolderList> FolderListMail = new List<clsFolderList>();
+		private List<clsFolderList> FolderListContact = new List<clsFolderList>();
+		private List<clsFolderList> FolderListCalendar = new List<clsFolderList>();
+		private List<clsFolderList> FolderListNotes = new List<clsFolderList>();
+		private List<clsFolderList> FolderListTask = new List<clsFolderList>();
+		private List<clsFolderList> FolderListJournal = new List<clsFolderList>();
+		private List<ExMailHeaderClass> tempMessageHeaderList = new List<ExMailHeaderClass>();
+		private List<MapiMessage> tempMessageList = new List<MapiMessage>();
+
+		public GalviTra()
+		{
+			InitializeComponent();
+		}
+
+		private void toolStripButtonOpen_Click(object sender, EventArgs e)
+		{
+			BrowseLoadDialog browseLoadDialog = new BrowseLoadDialog();
+			browseLoadDialog.ShowDialog();
+			if (!browseLoadDialog.CancelProcess)
+			{
+				sourceFileListData = browseLoadDialog.sourceFileListData;
+				tempPath = browseLoadDialog.EDBTempPath;
+				foreach (TreeView treeView in new TreeView[] { treeViewMails, treeViewContact, treeViewCalendar, treeViewNotes, treeViewTask, treeViewJournal })
+				{
+					treeView.Nodes.Clear();
+				}
+				ProgressWindow window = new ProgressWindow();
+				window.Text = "Scanning Outlook Data File";
+				callback = window;
+				scanningProcess = true;
+				ThreadPool.QueueUserWorkItem(ScanningSourceFiles, window);
+				window.ShowDialog();
+			}
+		}
+
+		private void ScanningSourceFiles(object state)
+		{
+			foreach (sourceFileList item in sourceFileListData)
+			{
+				try
+				{
+					item.FolderList = new List<clsFolderList>();
+					using (PersonalStorage personalStorage = PersonalStorage.FromFile(item.FilePath))
+					{
+						TreeView folderTree = new TreeView();
+						AddFolderList(item, personalStorage.RootFolder, folderTree.Nodes.Add(item.FilePath));
+					}
+					PopulateTreeView("All", treeViewMails, item);
+					PopulateTreeView("contact", treeViewContact, item);
+					PopulateTreeView("calendar", treeViewCalendar, item);
+					PopulateTreeView("notes", treeViewNotes, item);
+					PopulateTreeView("task", treeViewTask, item);
+					PopulateTreeView("journal", treeViewJournal, item);
+				}
+				catch
+				{
+				}
+			}
+			scanningProcess = false;
+			callback.End();
+		}
+
+		private void AddFolderList(sourceFileList item, FolderInfo folderInfo, TreeNode treeNode)
+		{
+			foreach (FolderInfo subFolder in folderInfo.GetSubFolders())
+			{
+				callback.SetText("Please wait - Scanning Folder [" + subFolder.DisplayName + "]");
+				TreeNode subNode = treeNode.Nodes.Add(subFolder.DisplayName);
+				item.FolderList.Add(new clsFolderList
+				{
+					folderInfo = subFolder,
+					FullPath = item.FilePath + subFolder.RetrieveFullPath(),
+					TreeNode = subNode
+				});
+				AddFolderList(item, subFolder, subNode);
+			}
+		}
+
+		private void toolStripButtonExport_Click(object sender, EventArgs e)
+		{
+			IMAPLoginDialog loginDialog = new IMAPLoginDialog();
+			if (loginDialog.ShowDialog() == DialogResult.OK)
+			{
+				ExportToIMAPSERVER exportToIMAPSERVER = new ExportToIMAPSERVER();
+				exportToIMAPSERVER.imapclientservices = loginDialog.imapclientservices;
+				exportToIMAPSERVER.MailBoxList = new List<string> { loginDialog.UserName };
+				exportToIMAPSERVER.defaultusername = loginDialog.UserName;
+				exportToIMAPSERVER.treeView = treeViewMails;
+				exportToIMAPSERVER.sourceFileListData = sourceFileListData;
+				exportToIMAPSERVER.tempPath = tempPath;
+				exportToIMAPSERVER.SoftwareAs = "Demo";
+				exportToIMAPSERVER.ShowDialog();
+			}
+		}
+
+		private void LoadSelectFolderData(object state)
+		{
+			ProgressWindow window = (ProgressWindow)state;
+			try
+			{
+				using (PersonalStorage personalStorage = PersonalStorage.FromFile(OSTFilePath))
+				{
+					FolderInfo folderInfo = personalStorage.GetFolderById(currentFolderInfo.folderInfo.EntryId);
+					List<MessageInfo> messageInfoList = folderInfo.GetContents(true);
+					window.Begin(0, messageInfoList.Count);
+					int i = 0;
+					foreach (MessageInfo messageInfo in messageInfoList)
+					{
+						try
+						{
+							MapiMessage message = personalStorage.ExtractMessage(messageInfo);
+							tempMessageList.Add(message);
+							tempMessageHeaderList.Add(new ExMailHeaderClass
+							{
+								From = message.SenderName,
+								To = message.DisplayTo,
+								Subject = message.Subject,
+								Date = message.DeliveryTime
+							});
+							window.SetText("Loading Message [" + message.Subject + "]");
+						}
+						catch
+						{
+						}
+						window.StepTo(++i);
+					}
+				}
+			}
+			catch
+			{
+			}
+			try
+			{
+				Invoke(new MethodInvoker(() =>
+				{
+					fastObjectListView1.AddObjects(tempMessageHeaderList);
+					currentFolderInfo.MessageHeaderList = tempMessageHeaderList;
+				}));
+			}
+			catch
+			{
+			}
+			window.End();
+		}
+
+		private int GetImageIndex(string folderName, string containerClass)
+		{
+			string folderKind = string.IsNullOrEmpty(containerClass) ? "" : containerClass.ToLower();
+			if (folderKind.Contains("contact"))
+			{
+				return 1;
+			}
+			else if (folderKind.Contains("appointment"))
+			{
+				return 2;
+			}
+			else if (folderKind.Contains("stickynote"))
+			{
+				return 3;
+			}
+			else if (folderKind.Contains("task"))
+			{
+				return 4;
+			}
+			else if (folderKind.Contains("journal"))
+			{
+				return 5;
+			}
+			return 0;
+		}
+
+		private void HasCheckedChildNodes(TreeNode treeNode, bool nodeChecked)
+		{
+			foreach (TreeNode childNode in treeNode.Nodes)
+			{
+				childNode.Checked = nodeChecked;
+				HasCheckedChildNodes(childNode, nodeChecked);
+			}
+		}
+
 		private void PopulateTreeView(string FolderCls, TreeView treeView, sourceFileList folList)
 		{
 			try
@@ -70,7 +263,7 @@ namespace GalviTra
 												var folderpath = folderList.FullPath;
 												if (folderpath != null)
 												{
-													if (string.IsNullOrEmpty(folderList.folderInfo.ContainerClass))
+													if (!string.IsNullOrEmpty(folderList.folderInfo.ContainerClass))
 													{
 
 														try
@@ -635,7 +828,7 @@ namespace GalviTra
 											var folderpath = folderList.FullPath;
 											if (folderpath != null)
 											{
-												if (string.IsNullOrEmpty(folderList.folderInfo.ContainerClass))
+												if (!string.IsNullOrEmpty(folderList.folderInfo.ContainerClass))
 												{
 
 													try
