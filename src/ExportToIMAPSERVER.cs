@@ -290,7 +290,7 @@ namespace GalviTra
                 {
                     if (!string.IsNullOrEmpty(p))
                     {
-                        sourcePath = Path.Combine(sourcePath, p);
+                        sourcePath = sourcePath + "\\" + p;
                     }
                 }
             }

@@ -88,10 +88,11 @@ namespace Aspose.Email.Mapi
             message.WriteTo(fileName);
         }
 
-        // Exchange senders in a PST often carry an X.500 name instead of an SMTP address.
+        // Senders and recipients in a PST often carry an Exchange or Notes name instead of an SMTP address.
         private static MailboxAddress Address(string name, string address)
         {
-            return new MailboxAddress(name, address.Contains("@") ? address : "");
+            MailboxAddress mailbox;
+            return new MailboxAddress(name, MailboxAddress.TryParse(address, out mailbox) && mailbox.Address.Contains("@") ? mailbox.Address : "");
         }
 
         private void ReadRecipients(IntPtr item)

@@ -26,7 +26,7 @@ namespace GalviTra.Tests
                 Assert.Equal(3, scanned.StepsDone);
                 Assert.False((bool)Ui.Get(scanned.Main, "scanningProcess"));
                 Assert.False(((ProgressWindow)Ui.Get(scanned.Main, "callback")).Visible);
-                Assert.Equal(new[] { scanned.Enron, scanned.Ost }, scanned.Tree("treeViewMails").Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(new[] { scanned.Ost, scanned.Enron }, scanned.Tree("treeViewMails").Nodes.Cast<TreeNode>().Select(n => n.Text));
                 string mailbox = scanned.Ost + "\\Root - Mailbox\\IPM_SUBTREE\\";
                 var expected = new Dictionary<string, string>
                 {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace GalviTra.Tests
 {
-    // The main window after "Open": the sample enron.pst and .ost with a text file named x.pst, then "Next".
+    // The main window after "Open": a text file named x.pst, the sample .ost and enron.pst, then "Next".
     public class ScannedFiles : IDisposable
     {
         public readonly GalviTra Main;
@@ -29,7 +29,7 @@ namespace GalviTra.Tests
             });
             StepsDone = Ui.Run(() => Ui.Drive(() => Ui.Call(Main, "toolStripButtonOpen_Click", null, EventArgs.Empty),
                 f => f is BrowseLoadDialog && Ui.Click(f, "button7"),
-                f => Ui.ChooseFiles(f, "\"" + NotPst + "\" \"" + Enron + "\" \"" + Ost + "\""),
+                f => Ui.ChooseFiles(f, "\"" + NotPst + "\" \"" + Ost + "\" \"" + Enron + "\""),
                 f => f is BrowseLoadDialog && Ui.Click(f, "buttonScanning")));
         }
 
