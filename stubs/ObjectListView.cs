@@ -44,7 +44,6 @@ namespace BrightIdeasSoftware
     {
         public enum ColumnSelectBehaviour
         {
-            None,
             Submenu
         }
 
