@@ -11,6 +11,7 @@ namespace vSoftware
         public ProgressWindow()
         {
             InitializeComponent();
+            CreateHandle();
         }
 
         public void Begin(int minimum, int maximum)
@@ -51,7 +52,7 @@ namespace vSoftware
             });
         }
 
-        // Calls that come before the window is up set the controls directly; later ones go through its thread.
+        // The handle is made with the window, so calls from a worker thread always go through the window's thread.
         private void RunOnWindow(MethodInvoker action)
         {
             try

@@ -135,11 +135,12 @@ namespace GalviTra.Tests
         [Fact]
         public void ImportsTheCheckedMailFoldersNestedUnderTheFileName_AtMost30ItemsEachInDemo()
         {
-            using (var client = Connect("enron"))
+            using (var client = Connect("enron", "pstextractortest@outlook.com"))
             {
-                Result result = Import(false, false, Lokay);
+                Result result = Import(false, false, Lokay, scanned.Ost + "\\Root - Mailbox\\IPM_SUBTREE\\Inbox");
 
                 Assert.Equal(4, result.Steps);
+                Assert.Equal(10, Open(client, "pstextractortest@outlook.com/Root - Mailbox/IPM_SUBTREE/Inbox").Count);
                 string mlokay = string.Join("/", "enron", "Top of Personal Folders", "lokay-m", "MLOKAY (Non-Privileged)");
                 Assert.Equal(new[] { "MLOKAY (Non-Privileged)" }, client.GetFolder("enron/Top of Personal Folders/lokay-m").GetSubfolders().Select(f => f.Name));
                 var counts = new[] { "", "/TW-Commercial Group", "/Systems", "/Sent Items", "/Personal" }.Select(f => Open(client, mlokay + f).Count);
@@ -158,7 +159,7 @@ namespace GalviTra.Tests
         [Fact]
         public void UploadRootFolderPutsTheFoldersUnderTheAccountRoot_AndSkipsItemsThatAreNoMail()
         {
-            using (var client = Connect("enron", "lokay-m", "Calendar"))
+            using (var client = Connect("enron", "pstextractortest@outlook.com", "lokay-m", "Calendar"))
             {
                 IMailFolder inbox = Open(client, "INBOX");
                 inbox.AddFlags(Enumerable.Range(0, inbox.Count).ToList(), MessageFlags.Deleted, true);
