@@ -169,12 +169,13 @@ namespace GalviTra
                 ImapFolderInfo folderInfo = null;
                 string uppath = "";
                 bool retry = true;
+                bool prefixInbox = false;
 
                 while (retry)
                 {
                     retry = false;
 
-                    if (prefixInbox)
+                    if (prefixInbox && !folderPath.StartsWith("Inbox\\"))
                     {
                         folderPath = "Inbox\\" + folderPath;
                     }
@@ -354,7 +355,12 @@ namespace GalviTra
                 {
                     foreach (sourceFileList sofList in sourceFileListData)
                     {
+                        if (cancel_process)
+                        {
+                            break;
+                        }
                         MessageLog = new List<savingLogProgress>();
+                        errormessage = "";
 
                         SourceOSTPath = sofList.FilePath;
                         this.FolderList = sofList.FolderList;
@@ -555,17 +561,17 @@ namespace GalviTra
                                                                         }
                                                                     }
                                                                 }
-                                                                catch
+                                                                catch (Exception ex)
                                                                 {
-
+                                                                    errormessage = ex.Message;
                                                                 }
                                                             }
                                                         }
                                                     }
                                                 }
-                                                catch
+                                                catch (Exception ex)
                                                 {
-
+                                                    errormessage = ex.Message;
                                                 }
                                             }
                                         }
@@ -579,13 +585,14 @@ namespace GalviTra
                                     }
                                 }
                             }
-                            catch
+                            catch (Exception ex)
                             {
-
+                                errormessage = ex.Message;
                             }
                         }
-                        sofList.Status = "Completed";
+                        sofList.Status = cancel_process ? "Cancelled" : (errormessage == "" ? "Completed" : "Failed: " + errormessage);
                     }
+                    string endText = cancel_process ? "Saving process has been cancelled" : (sourceFileListData.All(s => s.Status == "Completed") ? "Saving process has been completed successfully" : "Saving process has been completed with errors");
 
                     if (buttonMigration.InvokeRequired)
                     {
@@ -598,7 +605,7 @@ namespace GalviTra
 
                                 progressBar1.Value = 0;
                                 buttonCancel.Text = "Exit";
-                                toolStripStatusL1.Text = "Saving process has been completed successfully";
+                                toolStripStatusL1.Text = endText;
                             }
                         );
                     }
@@ -611,7 +618,7 @@ namespace GalviTra
 
                         progressBar1.Value = 0;
                         buttonCancel.Text = "Exit";
-                        toolStripStatusL1.Text = "Saving process has been completed successfully";
+                        toolStripStatusL1.Text = endText;
                     }
                 }
                 catch
@@ -643,12 +650,13 @@ namespace GalviTra
                     }
                     catch (Exception)
                     {
+                        throw;
                     }
                 }
             }
             catch
             {
-
+                throw;
             }
         }
 
@@ -665,12 +673,12 @@ namespace GalviTra
                 }
                 catch (Exception)
                 {
-
+                    throw;
                 }
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
         public string GetFormNumber()
@@ -697,8 +705,6 @@ namespace GalviTra
             }
 
         }
-        bool prefixInbox = false;
-
         private void buttonCancel_Click(object sender, EventArgs e)
         {
             if (buttonCancel.Text == "Cancel")

@@ -81,8 +81,9 @@ namespace GalviTra
 					PopulateTreeView("task", treeViewTask, item);
 					PopulateTreeView("journal", treeViewJournal, item);
 				}
-				catch
+				catch (Exception ex)
 				{
+					Invoke(new MethodInvoker(() => MessageBox.Show(item.FilePath + ": " + ex.Message)));
 				}
 			}
 			scanningProcess = false;

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
 using MailKit;
@@ -62,7 +64,7 @@ namespace GalviTra.Tests
                     f =>
                     {
                         result.Status = ((Label)Ui.Get(f, "toolStripStatusL1")).Text;
-                        if (result.Status != "Saving process has been completed successfully")
+                        if (!result.Status.StartsWith("Saving process has been"))
                         {
                             return false;
                         }
@@ -152,7 +154,9 @@ namespace GalviTra.Tests
                 Assert.Equal(new[] { "TAHOE INFORMATOIN.doc", "tahoe.xls" }, message.Attachments.Select(a => a.ContentDisposition.FileName));
                 string logged = "enron\\Top of Personal Folders\\lokay-m\\MLOKAY (Non-Privileged)";
                 Assert.Equal(new[] { logged + "|1|1", logged + "\\TW-Commercial Group|14|14", logged + "\\Systems|7|7", logged + "\\Sent Items|2|2", logged + "\\Personal|47|30" }, result.Log);
-                Assert.All(result.Files, f => Assert.EndsWith("|Completed", f));
+                Assert.StartsWith(scanned.NotPst + "|tester|Failed: ", result.Files[0]);
+                Assert.Equal(new[] { scanned.Ost + "|tester|Completed", scanned.Enron + "|tester|Completed" }, result.Files.Skip(1));
+                Assert.Equal("Saving process has been completed with errors", result.Status);
             }
         }
         // Under the account's root the file name and "Top of Personal Folders" or "IPM_SUBTREE" and above are left out; only mail items go up.
@@ -185,6 +189,8 @@ namespace GalviTra.Tests
                 Result result = Import(false, true, Lokay);
 
                 Assert.Equal(4, result.Steps);
+                Assert.Equal("Saving process has been cancelled", result.Status);
+                Assert.False(result.Files[2].EndsWith("|Completed"));
                 string mlokay = "enron/Top of Personal Folders/lokay-m/MLOKAY (Non-Privileged)";
                 int imported = 0;
                 try
@@ -195,6 +201,41 @@ namespace GalviTra.Tests
                 {
                 }
                 Assert.InRange(imported, 0, 53);
+            }
+        }
+
+        [Fact]
+        public void AMessageThatCannotBeSavedForUploadIsNotCountedAsSaved()
+        {
+            FieldInfo tempPath = typeof(GalviTra).GetField("tempPath", BindingFlags.Instance | BindingFlags.NonPublic);
+            object chosen = tempPath.GetValue(scanned.Main);
+            tempPath.SetValue(scanned.Main, Path.Combine(Ui.NewFolder(), "gone", "vtemp"));
+            try
+            {
+                Result result = Import(false, false, Lokay + "\\MLOKAY (Non-Privileged)\\Sent Items");
+
+                Assert.Equal(new[] { "enron\\Top of Personal Folders\\lokay-m\\MLOKAY (Non-Privileged)\\Sent Items|2|0" }, result.Log);
+                Assert.StartsWith(scanned.Enron + "|tester|Failed: ", result.Files[2]);
+            }
+            finally
+            {
+                tempPath.SetValue(scanned.Main, chosen);
+            }
+        }
+
+        // The server refuses a name that begins with '~' at the top but not under Inbox; the next file's folders stay at the top.
+        [Fact]
+        public void AFolderThatCannotBeMadeAtTheTopGoesUnderInbox_AndTheNextFilesFoldersDoNot()
+        {
+            string tilde = Path.Combine(Ui.NewFolder(), "~enron.pst");
+            File.Copy(scanned.Enron, tilde);
+            using (var client = Connect("INBOX/~enron", "pstextractortest@outlook.com"))
+            using (var other = new ScannedFiles(tilde, scanned.Ost))
+            {
+                new ImportTests(other).Import(false, false, tilde + "\\Top of Personal Folders\\lokay-m\\MLOKAY (Non-Privileged)\\Sent Items", scanned.Ost + "\\Root - Mailbox\\IPM_SUBTREE\\Inbox");
+
+                Assert.Equal(2, Open(client, "INBOX/~enron/Top of Personal Folders/lokay-m/MLOKAY (Non-Privileged)/Sent Items").Count);
+                Assert.Equal(10, Open(client, "pstextractortest@outlook.com/Root - Mailbox/IPM_SUBTREE/Inbox").Count);
             }
         }
 

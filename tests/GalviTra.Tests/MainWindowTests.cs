@@ -53,6 +53,7 @@ namespace GalviTra.Tests
             File.WriteAllText(Path.Combine(folder, "sub", "d.pst"), "not an Outlook file");
             List<string> listed = null;
             string shownTempPath = null;
+            string message;
 
             Ui.Run(() =>
             {
@@ -88,8 +89,10 @@ namespace GalviTra.Tests
                             listed = Enumerable.Range(0, list.GetItemCount()).Select(i => list.Items[i].SubItems[0].Text + "|" + list.Items[i].SubItems[1].Text).ToList();
                             shownTempPath = ((TextBox)Ui.Get(f, "textBox3")).Text;
                             return Ui.Click(f, "buttonScanning");
-                        });
-                    Assert.Equal(10, done);
+                        },
+                        f => Ui.CloseMessage(f, out message),
+                        f => Ui.CloseMessage(f, out message));
+                    Assert.Equal(12, done);
                     Assert.Equal(new[] { a + "|a", c + "|c" }, listed);
                     Assert.Equal(Path.Combine(tempRoot, "vtemp"), shownTempPath);
                     Assert.True(Directory.Exists(shownTempPath));

@@ -19,11 +19,12 @@ namespace GalviTra.Tests
         }
 
         [Fact]
-        public void NextReadsEachFileIntoTheTreesOfItsFolderKinds_SkippingAFileThatIsNoPst()
+        public void NextReadsEachFileIntoTheTreesOfItsFolderKinds_SayingWhichFileIsNoPst()
         {
             Ui.Run(() =>
             {
-                Assert.Equal(3, scanned.StepsDone);
+                Assert.Equal(4, scanned.StepsDone);
+                Assert.StartsWith(scanned.NotPst + ": ", scanned.Message);
                 Assert.False((bool)Ui.Get(scanned.Main, "scanningProcess"));
                 Assert.False(((ProgressWindow)Ui.Get(scanned.Main, "callback")).Visible);
                 Assert.Equal(new[] { scanned.Ost, scanned.Enron }, scanned.Tree("treeViewMails").Nodes.Cast<TreeNode>().Select(n => n.Text));

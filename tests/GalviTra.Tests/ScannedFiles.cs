@@ -11,7 +11,7 @@ namespace GalviTra.Tests
     public class ScannedFiles : IDisposable
     {
         public readonly GalviTra Main;
-        public readonly string Enron, Ost, NotPst;
+        public readonly string Enron, Ost, NotPst, Message;
         public readonly int StepsDone;
 
         public ScannedFiles()
@@ -21,16 +21,32 @@ namespace GalviTra.Tests
             Ost = Path.Combine(samples, "pstextractortest@outlook.com.ost");
             NotPst = Path.Combine(Ui.NewFolder(), "x.pst");
             File.WriteAllText(NotPst, "not an Outlook file");
-            Main = Ui.Run(() =>
+            Main = Open(out StepsDone, out Message, NotPst, Ost, Enron);
+        }
+
+        // Another main window, with these files.
+        internal ScannedFiles(params string[] files)
+        {
+            Main = Open(out StepsDone, out Message, files);
+        }
+
+        // Chooses the files in "Open", presses "Next", and reads and closes a message that the scan shows.
+        private static GalviTra Open(out int steps, out string message, params string[] files)
+        {
+            GalviTra main = Ui.Run(() =>
             {
-                var main = new GalviTra();
-                main.Show();
-                return main;
+                var window = new GalviTra();
+                window.Show();
+                return window;
             });
-            StepsDone = Ui.Run(() => Ui.Drive(() => Ui.Call(Main, "toolStripButtonOpen_Click", null, EventArgs.Empty),
+            string shown = null;
+            steps = Ui.Run(() => Ui.Drive(() => Ui.Call(main, "toolStripButtonOpen_Click", null, EventArgs.Empty),
                 f => f is BrowseLoadDialog && Ui.Click(f, "button7"),
-                f => Ui.ChooseFiles(f, "\"" + NotPst + "\" \"" + Ost + "\" \"" + Enron + "\""),
-                f => f is BrowseLoadDialog && Ui.Click(f, "buttonScanning")));
+                f => Ui.ChooseFiles(f, string.Join(" ", files.Select(file => "\"" + file + "\""))),
+                f => f is BrowseLoadDialog && Ui.Click(f, "buttonScanning"),
+                f => Ui.CloseMessage(f, out shown)));
+            message = shown;
+            return main;
         }
 
         public TreeView Tree(string name)
