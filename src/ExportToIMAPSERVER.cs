@@ -653,6 +653,10 @@ namespace GalviTra
                         throw;
                     }
                 }
+                else
+                {
+                    throw new Exception("The folder could not be created on the server");
+                }
             }
             catch
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -21,6 +22,7 @@ namespace GalviTra.Tests
         private static readonly string User = Environment.GetEnvironmentVariable("GALVITRA_IMAP_USER");
         private static readonly string Password = Environment.GetEnvironmentVariable("GALVITRA_IMAP_PASSWORD");
         private readonly ScannedFiles scanned;
+        private bool dropSession;
 
         public ImportTests(ScannedFiles scanned)
         {
@@ -58,6 +60,10 @@ namespace GalviTra.Tests
                             return false;
                         }
                         ((CheckBox)Ui.Get(f, "checkBoxRootUpload")).Checked = uploadRoot;
+                        if (dropSession)
+                        {
+                            Process.Start("doveadm", "-c " + Environment.GetEnvironmentVariable("GALVITRA_DOVECOT_CONF") + " kick " + User).WaitForExit();
+                        }
                         return Ui.Click(f, "buttonMigration");
                     },
                     f => !cancel || ((Button)Ui.Get(f, "buttonCancel")).Text == "Cancel" && Ui.Click(f, "buttonCancel"),
@@ -221,6 +227,17 @@ namespace GalviTra.Tests
             {
                 tempPath.SetValue(scanned.Main, chosen);
             }
+        }
+
+        // The server has dropped the session (it logged the user out, or restarted) before Import Now: no folder can be made there.
+        [Fact]
+        public void ASessionTheServerHasDroppedSavesNothingAndSaysSo()
+        {
+            dropSession = true;
+            Result result = Import(false, false, Lokay + "\\MLOKAY (Non-Privileged)\\Sent Items");
+
+            Assert.Equal(new[] { "enron\\Top of Personal Folders\\lokay-m\\MLOKAY (Non-Privileged)\\Sent Items|2|0" }, result.Log);
+            Assert.Equal(scanned.Enron + "|tester|Failed: The folder could not be created on the server", result.Files[2]);
         }
 
         // The server refuses a name that begins with '~' at the top but not under Inbox; the next file's folders stay at the top.
