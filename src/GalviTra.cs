@@ -199,12 +199,12 @@ namespace GalviTra
 			return 0;
 		}
 
-		private void HasCheckedChildNodes(TreeNode treeNode, bool nodeChecked)
+		private void CheckChildNodes(TreeNode treeNode, bool nodeChecked)
 		{
 			foreach (TreeNode childNode in treeNode.Nodes)
 			{
 				childNode.Checked = nodeChecked;
-				HasCheckedChildNodes(childNode, nodeChecked);
+				CheckChildNodes(childNode, nodeChecked);
 			}
 		}
 
@@ -269,8 +269,7 @@ namespace GalviTra
 
 														try
 														{
-															clsFolderList child = new clsFolderList();
-															child = folderList;
+															clsFolderList child = folderList;
 															child.FullPath = folderpath;
 															folderpath = folderpath.Replace(OSTFilePath, "");
 															if (!string.IsNullOrEmpty(folderpath))
@@ -311,7 +310,7 @@ namespace GalviTra
 																				else
 																				{
 
-																					parentNode = (TreeNode)findNode[0];
+																					parentNode = findNode[0];
 																				}
 																			}
 																			catch
@@ -358,8 +357,7 @@ namespace GalviTra
 
 															try
 															{
-																clsFolderList child = new clsFolderList();
-																child = folderList;
+																clsFolderList child = folderList;
 																child.FullPath = folderpath;
 																folderpath = folderpath.Replace(OSTFilePath, "");
 																if (!string.IsNullOrEmpty(folderpath))
@@ -397,7 +395,7 @@ namespace GalviTra
 																				else
 																				{
 
-																					parentNode = (TreeNode)findNode[0];
+																					parentNode = findNode[0];
 																				}
 																			}
 																			catch
@@ -440,8 +438,7 @@ namespace GalviTra
 
 															try
 															{
-																clsFolderList child = new clsFolderList();
-																child = folderList;
+																clsFolderList child = folderList;
 																child.FullPath = folderpath;
 																folderpath = folderpath.Replace(OSTFilePath, "");
 																if (!string.IsNullOrEmpty(folderpath))
@@ -480,7 +477,7 @@ namespace GalviTra
 																				else
 																				{
 
-																					parentNode = (TreeNode)findNode[0];
+																					parentNode = findNode[0];
 																				}
 																			}
 																			catch
@@ -525,8 +522,7 @@ namespace GalviTra
 														{
 															try
 															{
-																clsFolderList child = new clsFolderList();
-																child = folderList;
+																clsFolderList child = folderList;
 																child.FullPath = folderpath;
 																folderpath = folderpath.Replace(OSTFilePath, "");
 																if (!string.IsNullOrEmpty(folderpath))
@@ -564,7 +560,7 @@ namespace GalviTra
 																				else
 																				{
 
-																					parentNode = (TreeNode)findNode[0];
+																					parentNode = findNode[0];
 																				}
 
 
@@ -608,8 +604,7 @@ namespace GalviTra
 														{
 															try
 															{
-																clsFolderList child = new clsFolderList();
-																child = folderList;
+																clsFolderList child = folderList;
 																child.FullPath = folderpath;
 																folderpath = folderpath.Replace(OSTFilePath, "");
 																if (!string.IsNullOrEmpty(folderpath))
@@ -647,7 +642,7 @@ namespace GalviTra
 																				else
 																				{
 
-																					parentNode = (TreeNode)findNode[0];
+																					parentNode = findNode[0];
 																				}
 																			}
 																			catch
@@ -691,8 +686,7 @@ namespace GalviTra
 														{
 															try
 															{
-																clsFolderList child = new clsFolderList();
-																child = folderList;
+																clsFolderList child = folderList;
 																child.FullPath = folderpath;
 																folderpath = folderpath.Replace(OSTFilePath, "");
 																if (!string.IsNullOrEmpty(folderpath))
@@ -730,7 +724,7 @@ namespace GalviTra
 																				else
 																				{
 
-																					parentNode = (TreeNode)findNode[0];
+																					parentNode = findNode[0];
 																				}
 																			}
 																			catch
@@ -834,8 +828,7 @@ namespace GalviTra
 
 													try
 													{
-														clsFolderList child = new clsFolderList();
-														child = folderList;
+														clsFolderList child = folderList;
 														child.FullPath = folderpath;
 														folderpath = folderpath.Replace(OSTFilePath, "");
 														if (!string.IsNullOrEmpty(folderpath))
@@ -876,7 +869,7 @@ namespace GalviTra
 																			else
 																			{
 
-																				parentNode = (TreeNode)findNode[0];
+																				parentNode = findNode[0];
 																			}
 																		}
 																		catch
@@ -923,8 +916,7 @@ namespace GalviTra
 
 														try
 														{
-															clsFolderList child = new clsFolderList();
-															child = folderList;
+															clsFolderList child = folderList;
 															child.FullPath = folderpath;
 															folderpath = folderpath.Replace(OSTFilePath, "");
 															if (!string.IsNullOrEmpty(folderpath))
@@ -962,7 +954,7 @@ namespace GalviTra
 																			else
 																			{
 
-																				parentNode = (TreeNode)findNode[0];
+																				parentNode = findNode[0];
 																			}
 																		}
 																		catch
@@ -1005,8 +997,7 @@ namespace GalviTra
 
 														try
 														{
-															clsFolderList child = new clsFolderList();
-															child = folderList;
+															clsFolderList child = folderList;
 															child.FullPath = folderpath;
 															folderpath = folderpath.Replace(OSTFilePath, "");
 															if (!string.IsNullOrEmpty(folderpath))
@@ -1045,7 +1036,7 @@ namespace GalviTra
 																			else
 																			{
 
-																				parentNode = (TreeNode)findNode[0];
+																				parentNode = findNode[0];
 																			}
 																		}
 																		catch
@@ -1090,8 +1081,7 @@ namespace GalviTra
 													{
 														try
 														{
-															clsFolderList child = new clsFolderList();
-															child = folderList;
+															clsFolderList child = folderList;
 															child.FullPath = folderpath;
 															folderpath = folderpath.Replace(OSTFilePath, "");
 															if (!string.IsNullOrEmpty(folderpath))
@@ -1129,7 +1119,7 @@ namespace GalviTra
 																			else
 																			{
 
-																				parentNode = (TreeNode)findNode[0];
+																				parentNode = findNode[0];
 																			}
 
 
@@ -1173,8 +1163,7 @@ namespace GalviTra
 													{
 														try
 														{
-															clsFolderList child = new clsFolderList();
-															child = folderList;
+															clsFolderList child = folderList;
 															child.FullPath = folderpath;
 															folderpath = folderpath.Replace(OSTFilePath, "");
 															if (!string.IsNullOrEmpty(folderpath))
@@ -1212,7 +1201,7 @@ namespace GalviTra
 																			else
 																			{
 
-																				parentNode = (TreeNode)findNode[0];
+																				parentNode = findNode[0];
 																			}
 																		}
 																		catch
@@ -1256,8 +1245,7 @@ namespace GalviTra
 													{
 														try
 														{
-															clsFolderList child = new clsFolderList();
-															child = folderList;
+															clsFolderList child = folderList;
 															child.FullPath = folderpath;
 															folderpath = folderpath.Replace(OSTFilePath, "");
 															if (!string.IsNullOrEmpty(folderpath))
@@ -1295,7 +1283,7 @@ namespace GalviTra
 																			else
 																			{
 
-																				parentNode = (TreeNode)findNode[0];
+																				parentNode = findNode[0];
 																			}
 																		}
 																		catch
@@ -1419,7 +1407,7 @@ namespace GalviTra
 				catch (Exception ex)
 				{
 
-					MessageBox.Show(ex.Message.ToString());
+					MessageBox.Show(ex.Message);
 				}
 			}
 		}
@@ -1435,7 +1423,7 @@ namespace GalviTra
 			catch (Exception ex)
 			{
 
-				MessageBox.Show(ex.Message.ToString());
+				MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -1450,7 +1438,7 @@ namespace GalviTra
 			catch (Exception ex)
 			{
 
-				MessageBox.Show(ex.Message.ToString());
+				MessageBox.Show(ex.Message);
 			}
 
 		}
@@ -1466,7 +1454,7 @@ namespace GalviTra
 			catch (Exception ex)
 			{
 
-				MessageBox.Show(ex.Message.ToString());
+				MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -1481,7 +1469,7 @@ namespace GalviTra
 			catch (Exception ex)
 			{
 
-				MessageBox.Show(ex.Message.ToString());
+				MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -1497,7 +1485,7 @@ namespace GalviTra
 			catch (Exception ex)
 			{
 
-				MessageBox.Show(ex.Message.ToString());
+				MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -1513,7 +1501,7 @@ namespace GalviTra
 			catch (Exception ex)
 			{
 
-				MessageBox.Show(ex.Message.ToString());
+				MessageBox.Show(ex.Message);
 			}
 		}
 		private void treeViewCalendar_AfterCheck(object sender, TreeViewEventArgs e)
@@ -1521,11 +1509,11 @@ namespace GalviTra
 			treeViewCalendar.BeginUpdate();
 			if (e.Node.Checked == true)
 			{
-				HasCheckedChildNodes(e.Node, true);
+				CheckChildNodes(e.Node, true);
 			}
 			else
 			{
-				HasCheckedChildNodes(e.Node, false);
+				CheckChildNodes(e.Node, false);
 			}
 			treeViewCalendar.EndUpdate();
 
@@ -1535,11 +1523,11 @@ namespace GalviTra
 			treeViewContact.BeginUpdate();
 			if (e.Node.Checked == true)
 			{
-				HasCheckedChildNodes(e.Node, true);
+				CheckChildNodes(e.Node, true);
 			}
 			else
 			{
-				HasCheckedChildNodes(e.Node, false);
+				CheckChildNodes(e.Node, false);
 			}
 			treeViewContact.EndUpdate();
 
@@ -1549,11 +1537,11 @@ namespace GalviTra
 			treeViewJournal.BeginUpdate();
 			if (e.Node.Checked == true)
 			{
-				HasCheckedChildNodes(e.Node, true);
+				CheckChildNodes(e.Node, true);
 			}
 			else
 			{
-				HasCheckedChildNodes(e.Node, false);
+				CheckChildNodes(e.Node, false);
 			}
 			treeViewJournal.EndUpdate();
 
@@ -1563,11 +1551,11 @@ namespace GalviTra
 			treeViewMails.BeginUpdate();
 			if (e.Node.Checked == true)
 			{
-				HasCheckedChildNodes(e.Node, true);
+				CheckChildNodes(e.Node, true);
 			}
 			else
 			{
-				HasCheckedChildNodes(e.Node, false);
+				CheckChildNodes(e.Node, false);
 			}
 			treeViewMails.EndUpdate();
 
@@ -1577,11 +1565,11 @@ namespace GalviTra
 			treeViewNotes.BeginUpdate();
 			if (e.Node.Checked == true)
 			{
-				HasCheckedChildNodes(e.Node, true);
+				CheckChildNodes(e.Node, true);
 			}
 			else
 			{
-				HasCheckedChildNodes(e.Node, false);
+				CheckChildNodes(e.Node, false);
 			}
 			treeViewNotes.EndUpdate();
 
@@ -1591,11 +1579,11 @@ namespace GalviTra
 			treeViewTask.BeginUpdate();
 			if (e.Node.Checked == true)
 			{
-				HasCheckedChildNodes(e.Node, true);
+				CheckChildNodes(e.Node, true);
 			}
 			else
 			{
-				HasCheckedChildNodes(e.Node, false);
+				CheckChildNodes(e.Node, false);
 			}
 			treeViewTask.EndUpdate();
 
