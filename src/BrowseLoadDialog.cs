@@ -160,16 +160,15 @@ namespace GalviTra {
 					if (extension.ToLower() == ".ost" || extension.ToLower() == ".nst" || extension.ToLower() == ".pst") {
 						try {
 							string fullName = fileInfo.FullName;
-							string text = fileInfo.Name;
-							text = text.ToLower();
-							text = text.Replace(".ost", "");
-							text = text.Replace(".pst", "");
-							text = text.Replace(".nst", "");
-							long length = fileInfo.Length;
+							string fileName = fileInfo.Name;
+							fileName = fileName.ToLower();
+							fileName = fileName.Replace(".ost", "");
+							fileName = fileName.Replace(".pst", "");
+							fileName = fileName.Replace(".nst", "");
 							if (!this.FoundFileList(fullName)) {
 								sourceFileList item = new sourceFileList {
 									FilePath = fullName,
-									FileName = text,
+									FileName = fileName,
 								};
 								this.sourceFileListData.Add(item);
 							}
@@ -196,26 +195,23 @@ namespace GalviTra {
 			try {
 				string[] directories = Directory.GetDirectories(directoryValue);
 				if (directories.Length != 0) {
-					string[] array = directories;
-					foreach (string text in array) {
+					foreach (string directory in directories) {
 						try {
-							text.Substring(text.LastIndexOf('\\') + 1, text.Length - text.LastIndexOf('\\') - 1);
-							DirectoryInfo directoryInfo = new DirectoryInfo(text);
+							DirectoryInfo directoryInfo = new DirectoryInfo(directory);
 							FileInfo[] files = directoryInfo.GetFiles();
 							foreach (FileInfo fileInfo in files) {
 								string extension = fileInfo.Extension;
 								if (extension.ToLower() == ".ost" || extension.ToLower() == ".nst" || extension.ToLower() == ".pst") {
 									try {
 										string fullName = fileInfo.FullName;
-										string text2 = fileInfo.Name;
-										text2 = text2.ToLower();
-										text2 = text2.Replace(".ost", "");
-										text2 = text2.Replace(".pst", "");
-										text2 = text2.Replace(".nst", "");
-										long length = fileInfo.Length;
+										string fileName = fileInfo.Name;
+										fileName = fileName.ToLower();
+										fileName = fileName.Replace(".ost", "");
+										fileName = fileName.Replace(".pst", "");
+										fileName = fileName.Replace(".nst", "");
 										sourceFileList NodeData = new sourceFileList {
 											FilePath = fullName,
-											FileName = text2,
+											FileName = fileName,
 										};
 										if (base.InvokeRequired) {
 											base.Invoke(new MethodInvoker(delegate() {
@@ -233,7 +229,7 @@ namespace GalviTra {
 								}
 							}
 							try {
-								this.PopulateFolderTreeView(text);
+								this.PopulateFolderTreeView(directory);
 							} catch (Exception ex) {
 								MessageBox.Show(ex.Message);
 							}
@@ -241,19 +237,18 @@ namespace GalviTra {
 						}
 					}
 				} else {
-					DirectoryInfo directoryInfo2 = new DirectoryInfo(directoryValue);
-					FileInfo[] files2 = directoryInfo2.GetFiles();
-					foreach (FileInfo fileInfo2 in files2) {
-						if (fileInfo2.Extension.ToLower() == ".tgz") {
+					DirectoryInfo directoryInfo = new DirectoryInfo(directoryValue);
+					FileInfo[] files = directoryInfo.GetFiles();
+					foreach (FileInfo fileInfo in files) {
+						if (fileInfo.Extension.ToLower() == ".tgz") {
 							try {
-								string fullName2 = fileInfo2.FullName;
-								string text3 = fileInfo2.Name;
-								text3 = text3.ToLower();
-								text3 = text3.Replace(".tgz", "");
-								long length2 = fileInfo2.Length;
+								string fullName = fileInfo.FullName;
+								string fileName = fileInfo.Name;
+								fileName = fileName.ToLower();
+								fileName = fileName.Replace(".tgz", "");
 								this.sourceFileListData.Add(new sourceFileList {
-									FilePath = fullName2,
-									FileName = text3
+									FilePath = fullName,
+									FileName = fileName
 								});
 								this.objectListView1.AddObjects(this.sourceFileListData);
 							} catch {
@@ -272,18 +267,17 @@ namespace GalviTra {
 			openFileDialog.Multiselect = true;
 			if (openFileDialog.ShowDialog() == DialogResult.OK) {
 				string[] fileNames = openFileDialog.FileNames;
-				foreach (string fileName in fileNames) {
+				foreach (string filePath in fileNames) {
 					try {
-						string text = fileName;
-						if (!this.FoundFileList(text)) {
-							string fileName2 = System.IO.Path.GetFileName(text);
-							fileName2 = fileName2.ToLower();
-							fileName2 = fileName2.Replace(".nst", "");
-							fileName2 = fileName2.Replace(".ost", "");
-							fileName2 = fileName2.Replace(".pst", "");
+						if (!this.FoundFileList(filePath)) {
+							string fileName = System.IO.Path.GetFileName(filePath);
+							fileName = fileName.ToLower();
+							fileName = fileName.Replace(".nst", "");
+							fileName = fileName.Replace(".ost", "");
+							fileName = fileName.Replace(".pst", "");
 							sourceFileList item = new sourceFileList {
-								FilePath = text,
-								FileName = fileName2
+								FilePath = filePath,
+								FileName = fileName
 							};
 							this.sourceFileListData.Add(item);
 						}
@@ -316,7 +310,7 @@ namespace GalviTra {
 				return;
 			}
 			this.sourceFileListData.Remove((sourceFileList)selectedObject);
-			this.objectListView1.RemoveObject((sourceFileList)selectedObject);
+			this.objectListView1.RemoveObject(selectedObject);
 			this.objectListView1.Refresh();
 		}
 
