@@ -51,16 +51,16 @@ namespace GalviTra
         {
             try
             {
-                foreach (sourceFileList ab in sourceFileListData)
+                foreach (sourceFileList sourceFile in sourceFileListData)
                 {
-                    if (string.IsNullOrEmpty(ab.GMailMailbox))
+                    if (string.IsNullOrEmpty(sourceFile.GMailMailbox))
                     {
                         try
                         {
-                            ab.Status = "Pending";
+                            sourceFile.Status = "Pending";
                             bool found = false;
 
-                            string fName = ab.FileName;
+                            string fName = sourceFile.FileName;
                             string[] tempFn = fName.Split('@');
                             if (tempFn.Count() > 1)
                             {
@@ -81,7 +81,7 @@ namespace GalviTra
                                     if (fName.ToLower() == s1.ToLower())
                                     {
                                         found = true;
-                                        ab.GMailMailbox = s;
+                                        sourceFile.GMailMailbox = s;
                                         break;
                                     }
                                 }
@@ -92,7 +92,7 @@ namespace GalviTra
                             }
                             if (!found)
                             {
-                                ab.GMailMailbox = defaultusername;
+                                sourceFile.GMailMailbox = defaultusername;
                             }
                         }
                         catch
@@ -410,14 +410,14 @@ namespace GalviTra
                                         if (CheckFolderForSave(folderdetails.TreeNode.FullPath))
                                         {
                                             FolderInfo fi = data.GetFolderById(folderdetails.folderInfo.EntryId);
-                                            string FolderPath = fi.RetrieveFullPath().ToString();
+                                            string FolderPath = fi.RetrieveFullPath();
 
                                             FolderPath = PathCombine(DestinationStoreName, FolderPath);
                                             try
                                             {
                                                 if (checkBoxRootUpload.Checked)
                                                 {
-                                                    FolderPath = fi.RetrieveFullPath().ToString();
+                                                    FolderPath = fi.RetrieveFullPath();
                                                     FolderPath = getFolderPath(FolderPath);
                                                     if (string.IsNullOrEmpty(FolderPath))
                                                     {
@@ -493,7 +493,7 @@ namespace GalviTra
                                                         }
                                                     }
 
-                                                    IEnumerable<MessageInfo> contacts = fi.GetContents(true);
+                                                    IEnumerable<MessageInfo> messageInfoList = fi.GetContents(true);
 
                                                     if (buttonMigration.InvokeRequired)
                                                     {
@@ -511,7 +511,7 @@ namespace GalviTra
                                                     if (counter > 0)
                                                     {
                                                         int i = 0;
-                                                        foreach (MessageInfo minfo in contacts)
+                                                        foreach (MessageInfo minfo in messageInfoList)
                                                         {
                                                             if (cancel_process)
                                                             {
@@ -540,7 +540,7 @@ namespace GalviTra
                                                                                 progressBar1.Value = i;
                                                                                 if (message.Subject != null)
                                                                                 {
-                                                                                    toolStripStatusL1.Text = "Saving Message " + i + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                                    toolStripStatusL1.Text = "Saving Message " + i + "/" + counter + ": ( " + message.Subject + " )";
                                                                                     if (tempLog != null)
                                                                                     {
                                                                                         fastObjectListView1.RefreshObject(tempLog);
@@ -553,7 +553,7 @@ namespace GalviTra
                                                                     {
                                                                         if (message.Subject != null)
                                                                         {
-                                                                            toolStripStatusL1.Text = "Saving Message " + i + "/" + counter + ": ( " + message.Subject.ToString() + " )";
+                                                                            toolStripStatusL1.Text = "Saving Message " + i + "/" + counter + ": ( " + message.Subject + " )";
                                                                             if (tempLog != null)
                                                                             {
                                                                                 fastObjectListView1.RefreshObject(tempLog);
@@ -581,7 +581,7 @@ namespace GalviTra
                                 {
                                     if (data != null)
                                     {
-                                        ((IDisposable)data).Dispose();
+                                        data.Dispose();
                                     }
                                 }
                             }
@@ -688,10 +688,10 @@ namespace GalviTra
         public string GetFormNumber()
         {
             byte[] bytes = Guid.NewGuid().ToByteArray();
-            uint k32 = BitConverter.ToUInt32(bytes, 0) ^ BitConverter.ToUInt32(bytes, 4) ^
+            uint number = BitConverter.ToUInt32(bytes, 0) ^ BitConverter.ToUInt32(bytes, 4) ^
             BitConverter.ToUInt32(bytes, 8) ^ BitConverter.ToUInt32(bytes, 12);
 
-            return k32.ToString("X");
+            return number.ToString("X");
         }
 
         private void buttonMigration_Click(object sender, EventArgs e)
